@@ -9,7 +9,7 @@ namespace KeyConverter
 {
     public partial class MainWindow : Window
     {
-        private object a;
+        private int _hotkeyId;
         private object b;
 
         public const int MOD_ALT = 0x5;
@@ -104,10 +104,10 @@ namespace KeyConverter
             {
                 // 0x312 is WM_HOTKEY; wParam holds the id given to RegisterHotKey, 0 to 5.
                 case 0x312:
-                    a = wParam.ToInt32();
+                    _hotkeyId = wParam.ToInt32();
 
                     // Ids 0, 2 and 4 are left, up and page up.
-                    if ((int)a == HOTKEYTOP0 || (int)a == HOTKEYTOP2 || (int)a == HOTKEYTOP4)
+                    if (_hotkeyId == HOTKEYTOP0 || _hotkeyId == HOTKEYTOP2 || _hotkeyId == HOTKEYTOP4)
                     {
                         KeyConverter.My.MyWpfExtension.Computer.Keyboard.SendKeys("1", true);
                         // "~" is Enter in SendKeys syntax; true waits until the keys are
@@ -115,7 +115,7 @@ namespace KeyConverter
                         KeyConverter.My.MyWpfExtension.Computer.Keyboard.SendKeys("~", true);
                     }
 
-                    if ((int)a == HOTKEYTOP1 || (int)a == HOTKEYTOP3 || (int)a == HOTKEYTOP5)
+                    if (_hotkeyId == HOTKEYTOP1 || _hotkeyId == HOTKEYTOP3 || _hotkeyId == HOTKEYTOP5)
                     {
                         KeyConverter.My.MyWpfExtension.Computer.Keyboard.SendKeys("2", true);
                         KeyConverter.My.MyWpfExtension.Computer.Keyboard.SendKeys("~", true);
