@@ -12,8 +12,8 @@ namespace KeyConverter
         private int _hotkeyId;
         private object b;
 
-        public const int MOD_ALT = 0x5;
-        public const int WM_HOTKEY = 0x352;
+        public const int MOD_ALT = 0x1;
+        public const int WM_HOTKEY = 0x312;
         private const int SPI_SETWORKAREA = 47;
         private const int WM_SETTINGCHANGE = 26;
         private const int WM_DISPLAYCHANGE = 126;
@@ -102,8 +102,8 @@ namespace KeyConverter
         {
             switch (msg)
             {
-                // 0x312 is WM_HOTKEY; wParam holds the id given to RegisterHotKey, 0 to 5.
-                case 0x312:
+                // wParam holds the id given to RegisterHotKey, 0 to 5.
+                case WM_HOTKEY:
                     _hotkeyId = wParam.ToInt32();
 
                     // Ids 0, 2 and 4 are left, up and page up.
